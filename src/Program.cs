@@ -106,7 +106,7 @@ namespace SetLintPath
             // The path is resolved from the current directory, so the tool has to be started from
             // the project root.
             SourceMakefile src_file = new SourceMakefile(new System.IO.FileInfo(Directory.GetCurrentDirectory() + "\\source\\source_makefile"));
-             using (StreamWriter stream = new StreamWriter("Source\\Sources.lnt", false))
+             using (StreamWriter stream = new StreamWriter("source\\Sources.lnt", false))
              {
                  // Each entry is the dependency text after ".obj :" on one line of the makefile,
                  // and one is written per line of Sources.lnt.
