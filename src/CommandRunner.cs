@@ -88,11 +88,21 @@ namespace SetLintPath
          p.StartInfo.RedirectStandardError = true;
          p.StartInfo.FileName = exe_s;
          p.StartInfo.Arguments = arg_s;
-         p.Start();
-         // Stdout is read to its end before stderr, so a child that fills the stderr pipe first
-         // can block both sides.
+         try
+         {
+            p.Start();
+         }
+         catch (Exception e)
+         {
+            // A command that cannot start gives its error as the command's error output.
+            str_error = e.Message;
+            return;
+         }
+         // Stderr is read while stdout is read to its end, so neither pipe can fill and block the
+         // child.
+         var error = p.StandardError.ReadToEndAsync();
          str_out += p.StandardOutput.ReadToEnd();
-         str_error = p.StandardError.ReadToEnd();
+         str_error = error.Result;
          p.WaitForExit();
       }
    }

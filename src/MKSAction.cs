@@ -84,9 +84,9 @@ namespace SetLintPath
          }
          else
          {
-            // The return value is the text before the project file name, including any trailing
-            // separator. For "C:\sb\x_Lint.pj" it is "C:\sb\x".
-            retval = strsandbox.Remove(index, strsandbox.Length - index);
+            // The return value is the folder of the project file, through its trailing separator.
+            // For "C:\sb\x_Lint.pj" it is "C:\sb\".
+            retval = strsandbox.Remove(strsandbox.LastIndexOf('\\', index) + 1);
             // This trims only the text shown on the console, keeping everything through the file
             // name.
             strsandbox = strsandbox.Remove(index + strprojname.Length, strsandbox.Length - (index + strprojname.Length));

@@ -45,9 +45,9 @@ namespace SetLintPath
 		   
            foreach (var item in temp)
            {
-                // If ".obj :" is missing, IndexOf gives -1 and the substring starts at index 5.
+                // If ".obj :" is missing, as on a continuation line, the whole line is kept.
                 // Trailing line-continuation backslashes and spaces are removed.
-                theLine = item.Substring(item.IndexOf( ".obj :") + ".obj :".Length).ToString().TrimEnd("\\".ToCharArray()).Trim();	
+                theLine = item.Substring(item.Contains(".obj :") ? item.IndexOf( ".obj :") + ".obj :".Length : 0).ToString().TrimEnd("\\".ToCharArray()).Trim();	
                  retval.Add(theLine);
 
            }

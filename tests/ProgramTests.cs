@@ -73,6 +73,14 @@ namespace SetLintPath.Tests
 
          Assert.Equal(0, code);
          Assert.Equal(lint, LintPathEntry());
+
+         // A project file whose name only ends in _Lint.pj: its folder is searched.
+         Register(AddFile("sb/PcLint/PC_Lint.pj"));
+         lint = AddFile("sb/PcLint/bin/lint-nt.exe");
+         (code, _) = Run(true);
+
+         Assert.Equal(0, code);
+         Assert.Equal(lint, LintPathEntry());
       }
 
       [Fact]
