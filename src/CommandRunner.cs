@@ -38,7 +38,7 @@ namespace SetLintPath
          // In debug mode nothing runs and only the command echo comes back.
          if (pj.DebugMode != true)
          {
-            Thread t = new Thread(new ThreadStart(RunCmd));
+            Thread t = new Thread(RunCmd);
             t.Start();
             // tout counts 100 ms polls, not milliseconds, so 0 becomes 10000 polls, about 1000
             // seconds.
